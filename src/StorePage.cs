@@ -98,7 +98,6 @@ public class Storepage : MonoBehaviour
         GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
         GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
         onTimeclick = false;
-        string[] skus = new string[] { "com.daldalor.trainsimulator3d.noads", "com.daldalor.trainsimulator3d.unlockallguns", "com.daldalor.trainsimulator3d.unlockallgunsandlevels" };
         GoogleIAB.queryInventory(skus);
     }
 

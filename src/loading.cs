@@ -13,7 +13,7 @@ public class loading : MonoBehaviour {
 	}
 	
 void Start () {
-		IGamesAdsManager.Instance.HideGplus(); 
+		DaldaLorAdsManager.Instance.HideGplus(); 
 		
 		// Viewport units: 0.72 across, 0.05 up from the bottom.
 		LoadingText = GameObject.Find("Loadingtexat").guiTexture; 
