@@ -227,17 +227,20 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             inFrame = true;
-            foreach (var script in scripts.ToArray().Where(s => s.enabled))
+            try
             {
-                if (!script.started) { script.started = true; Call(script, "Start"); }
-                Call(script, "Update");
+                foreach (var script in scripts.ToArray().Where(s => s.enabled))
+                {
+                    if (!script.started) { script.started = true; Call(script, "Start"); }
+                    Call(script, "Update");
+                }
+                foreach (var timer in timers.Where(t => t.at <= Time.time).ToList())
+                {
+                    timers.Remove(timer);
+                    timer.run();
+                }
             }
-            foreach (var timer in timers.Where(t => t.at <= Time.time).ToList())
-            {
-                timers.Remove(timer);
-                timer.run();
-            }
-            inFrame = false;
+            finally { inFrame = false; }
             if (Application.pending != null) Unload();
         }
 
