@@ -74,7 +74,7 @@ public class Levelfail : MonoBehaviour
                 HitsTheAitrnTex.enabled = false;
                 HitstheBargtTex.enabled = false;
                 OutOfTimeBool.enabled = true;
-                Debug.Log("Display the level failed due to the time is out");
+                Debug.Log("Display the level failed due to out of time");
 
             }
 
