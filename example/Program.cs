@@ -20,7 +20,7 @@ Scenes.Level(3);
 crashcheck.HitsTheAiTrnBool = true;
 Scenes.LevelFail();
 UnityHost.Run(1.5f);
-foreach (var reason in new[] { "PassnotPicked", "AiTrain", "Barigate", "OutOfTime" })
+foreach (var reason in Scenes.Reasons)
     if (GameObject.Find(reason).guiTexture.enabled) Console.WriteLine($"reason shown: {reason}");
 UnityHost.Tap(Scenes.Centre("Restart"));
 Console.WriteLine($"Restart loaded {Application.loadedLevelName}");

@@ -7,6 +7,9 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+    public static readonly string[] Reasons = { "PassnotPicked", "AiTrain", "Barigate", "OutOfTime" };
+    public static readonly string[] Packs = { "NoAds", "BoosterPack", "ProPack", "SuperPack", "MegaPack", "SuperMega" };
+
     public static GUITexture Texture(string name, float x, float y, Transform parent = null)
     {
         var texture = new GameObject(name).AddComponent<GUITexture>();
@@ -62,7 +65,7 @@ public static class Scenes
 
     public static Levelfail LevelFail()
     {
-        foreach (var reason in new[] { "PassnotPicked", "AiTrain", "Barigate", "OutOfTime" }) Texture(reason, 0.35f, -1.5f);
+        foreach (var reason in Reasons) Texture(reason, 0.35f, -1.5f);
         Texture("Left", 0.05f, 0.05f);
         Texture("Right", 0.2f, 0.05f);
         Texture("Accel", 0.85f, 0.05f);
@@ -82,12 +85,11 @@ public static class Scenes
         Application.LoadLevel("Menu");
         foreach (var name in new[] { "Footerup", "Storetitle" }) Texture(name, 0, 1.5f);
         foreach (var name in new[] { "Footerdown", "Storemoregames", "Storehome", "Noads", "Unlockalllevels", "Unlockalltrains" }) Texture(name, 0, -1.5f);
-        var packs = new[] { "NoAds", "BoosterPack", "ProPack", "SuperPack", "MegaPack", "SuperMega" };
-        var buys = new GUITexture[packs.Length];
-        for (int i = 0; i < packs.Length; i++)
+        var buys = new GUITexture[Packs.Length];
+        for (int i = 0; i < Packs.Length; i++)
         {
-            Texture(packs[i], 0.045f + 0.165f * i, -1.5f);
-            buys[i] = Texture(packs[i] + "buy", 0, -1.5f);
+            Texture(Packs[i], 0.045f + 0.165f * i, -1.5f);
+            buys[i] = Texture(Packs[i] + "buy", 0, -1.5f);
         }
         var store = new GameObject("Store").AddComponent<Storepage>();
         store.NoaddsBuy = buys[0];

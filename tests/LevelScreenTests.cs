@@ -4,8 +4,6 @@ using Xunit;
 
 public class LevelScreenTests : ScreenTest
 {
-    static readonly string[] reasons = { "PassnotPicked", "AiTrain", "Barigate", "OutOfTime" };
-
     static void Complete(int level)
     {
         Scenes.Level(level).Levelscore = 500;
@@ -20,7 +18,7 @@ public class LevelScreenTests : ScreenTest
         UnityHost.Run(1.5f);
     }
 
-    static string[] ShownReasons() => reasons.Where(r => GameObject.Find(r).guiTexture.enabled).ToArray();
+    static string[] ShownReasons() => Scenes.Reasons.Where(r => GameObject.Find(r).guiTexture.enabled).ToArray();
 
     [Fact]
     public void Complete_ShowsTheScore_AddsItToMoney_AndUnlocksTheNextLevel()

@@ -4,7 +4,6 @@ using Xunit;
 
 public class StoreTests : ScreenTest
 {
-    static readonly string[] packs = { "NoAds", "BoosterPack", "ProPack", "SuperPack", "MegaPack", "SuperMega" };
     static readonly string[] locks = { "Noads", "Unlockalllevels", "Unlockalltrains" };
     static readonly string[] trains = { gameEnum.Train2unlocked, gameEnum.Train3unlocked, gameEnum.Train4unlocked, gameEnum.Train5unlocked, gameEnum.Train6unlocked };
 
@@ -35,12 +34,12 @@ public class StoreTests : ScreenTest
     public void Storeup_BringsThePacksAndButtonsIn_AndStoredownSendsThemAway()
     {
         var store = OpenStore();
-        Assert.All(packs, p => Assert.Equal(0.38f, Y(p), 3));
-        Assert.All(packs, p => Assert.Equal(0.30f, Y(p + "buy"), 3));
+        Assert.All(Scenes.Packs, p => Assert.Equal(0.38f, Y(p), 3));
+        Assert.All(Scenes.Packs, p => Assert.Equal(0.30f, Y(p + "buy"), 3));
         Assert.Equal(0.88f, Y("Footerup"), 3);
         store.Storedown();
         UnityHost.Run(2);
-        Assert.All(packs, p => Assert.Equal(-1.5f, Y(p + "buy"), 3));
+        Assert.All(Scenes.Packs, p => Assert.Equal(-1.5f, Y(p + "buy"), 3));
         Assert.Equal(1.5f, Y("Footerup"), 3);
     }
 
