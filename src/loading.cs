@@ -41,6 +41,7 @@ void Start () {
 		
 		float sec = Application.GetStreamProgressForLevel("" + levelname);
 		StartCoroutine(waittoload(sec));
+		enabled = false; // one wait and one load: Update starts no more
 		
 	}
 	 /// <summary>

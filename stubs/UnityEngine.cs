@@ -80,11 +80,14 @@ namespace UnityEngine
         public static string loadedLevelName = "";
         /// <summary>There is no store app here: the last URL opened is kept for the host to read.</summary>
         public static string openedURL;
+        /// <summary>How many times a level load was asked for, for the host to read.</summary>
+        public static int loadLevelCalls;
 
         /// <summary>Unloads the current scene at the end of the frame, or at once outside one.</summary>
         public static void LoadLevel(string name)
         {
             pending = name;
+            loadLevelCalls++;
             if (!UnityHost.inFrame) UnityHost.Unload();
         }
 

@@ -10,8 +10,10 @@ public class MenuScreenTests : ScreenTest
         Scenes.Loading();
         UnityHost.Run(0.9f);
         Assert.Equal("Loading", Application.loadedLevelName);
-        UnityHost.Run(0.3f);
+        int asked = Application.loadLevelCalls;
+        UnityHost.Frame(0.3f);
         Assert.Equal("Level4", Application.loadedLevelName);
+        Assert.Equal(asked + 1, Application.loadLevelCalls);
     }
 
     [Theory]
