@@ -8,16 +8,16 @@ public class Levelfail : MonoBehaviour
 
     public GUITexture NotpickedPassTex;
     public GUITexture HitsTheAitrnTex;
-    public GUITexture HitstheBargtTex;
-    public GUITexture OutOfTimeBool;
+    public GUITexture HitsTheBarigateTex;
+    public GUITexture OutOfTimeTex;
     void Start()
     {     
               // These fields are overwritten from scene objects found by name, so inspector
               // assignments are not used.
               NotpickedPassTex = GameObject.Find("PassnotPicked").guiTexture;
         HitsTheAitrnTex = GameObject.Find("AiTrain").guiTexture;
-        HitstheBargtTex = GameObject.Find("Barigate").guiTexture;
-        OutOfTimeBool = GameObject.Find("OutOfTime").guiTexture;
+        HitsTheBarigateTex = GameObject.Find("Barigate").guiTexture;
+        OutOfTimeTex = GameObject.Find("OutOfTime").guiTexture;
         Debug.Log("aitrain is" + crashcheck.HitsTheAiTrnBool);
         Debug.Log("barigate is" + crashcheck.HitsTheBarigateBool);
         Debug.Log("Not pickedup pass bool" + frontcheck.NotPickedPassBool);
@@ -44,8 +44,8 @@ public class Levelfail : MonoBehaviour
             {
                 NotpickedPassTex.enabled = true;
                 HitsTheAitrnTex.enabled = false;
-                HitstheBargtTex.enabled = false;
-                OutOfTimeBool.enabled = false;
+                HitsTheBarigateTex.enabled = false;
+                OutOfTimeTex.enabled = false;
 
                 Debug.Log("Display the level failed due to the passengers are not picked up");
             }
@@ -53,8 +53,8 @@ public class Levelfail : MonoBehaviour
             {
                 NotpickedPassTex.enabled = false;
                 HitsTheAitrnTex.enabled = true;
-                HitstheBargtTex.enabled = false;
-                OutOfTimeBool.enabled = false;
+                HitsTheBarigateTex.enabled = false;
+                OutOfTimeTex.enabled = false;
 
                 Debug.Log("Display the level failed due to the hits the ai train ");
             }
@@ -63,8 +63,8 @@ public class Levelfail : MonoBehaviour
             {
                 NotpickedPassTex.enabled = false;
                 HitsTheAitrnTex.enabled = false;
-                HitstheBargtTex.enabled = true;
-                OutOfTimeBool.enabled = false;
+                HitsTheBarigateTex.enabled = true;
+                OutOfTimeTex.enabled = false;
 
                 Debug.Log("Display the level failed due to the hits the Barigate");
             }
@@ -72,8 +72,8 @@ public class Levelfail : MonoBehaviour
             {
                 NotpickedPassTex.enabled = false;
                 HitsTheAitrnTex.enabled = false;
-                HitstheBargtTex.enabled = false;
-                OutOfTimeBool.enabled = true;
+                HitsTheBarigateTex.enabled = false;
+                OutOfTimeTex.enabled = true;
                 Debug.Log("Display the level failed due to out of time");
 
             }
@@ -91,8 +91,8 @@ public class Levelfail : MonoBehaviour
             // All four reasons move to the same spot, and only the enabled one is visible.
             iTween.MoveTo(NotpickedPassTex.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
             iTween.MoveTo(HitsTheAitrnTex.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
-            iTween.MoveTo(HitstheBargtTex.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
-            iTween.MoveTo(OutOfTimeBool.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
+            iTween.MoveTo(HitsTheBarigateTex.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
+            iTween.MoveTo(OutOfTimeTex.gameObject, iTween.Hash("y", 0.23, "time", 0.1f, "delay", 0.17, "easetype", iTween.EaseType.easeOutExpo));
             Invoke("Showad", 0.92f);
         }
     }
