@@ -77,7 +77,7 @@ public class Levelcomplete: MonoBehaviour
             }
             Totalscore.guiText.text = "" + earned;
             // Money is read and rewritten here, so every load of this screen adds the score again.
-            PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + int.Parse((earned).ToString()));
+            PlayerPrefs.SetInt(gameEnum.Money, PlayerPrefs.GetInt(gameEnum.Money) + int.Parse(earned.ToString()));
             Cash.guiText.text = "" + PlayerPrefs.GetInt(gameEnum.Money);
         }
 
